@@ -1,0 +1,29 @@
+using System;
+using UnityEngine;
+
+/// <summary>
+/// Spawns totalCars traffic cars at random waypoints that have exactly one outgoing target and no
+/// car yet.
+/// </summary>
+public class TrafficManager : MonoBehaviour {
+	public WaypointScript[] waypoints;
+	public GameObject[] cars;
+	public int totalCars = 20;
+	// Use this for initialization
+	void Start () {
+		waypoints = GetComponentsInChildren<WaypointScript>();
+		// Loops until every car is placed; if fewer free single-target waypoints exist than
+		// totalCars, this never ends.
+		while (totalCars > 0) {
+			WaypointScript randomWaypoint = waypoints[UnityEngine.Random.Range(0,waypoints.Length)];
+			if (totalCars > 0 && randomWaypoint.targetWaypoints.Length == 1 && !randomWaypoint.car) {
+				randomWaypoint.car = true;
+				GameObject car = Instantiate(cars[UnityEngine.Random.Range(0,cars.Length)],randomWaypoint.transform.position +
+					new Vector3(0,1f,0),Quaternion.identity) as GameObject;
+				car.GetComponent<FakeCar>().currentWaypoint = randomWaypoint.targetWaypoints[0];
+				car.transform.LookAt(randomWaypoint.targetWaypoints[0].position);
+				totalCars--;
+			}
+		}
+	}
+}
