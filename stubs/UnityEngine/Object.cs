@@ -232,6 +232,8 @@ namespace UnityEngine
                 int index = sceneToLoad;
                 sceneToLoad = -1;
                 SceneManagement.SceneManager.LoadScene(index);
+                // The new scene's first frame runs its Starts before any input reaches it.
+                Frame();
             }
         }
     }
