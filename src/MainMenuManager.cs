@@ -237,8 +237,7 @@ public class MainMenuManager : MonoBehaviour
     }
     void MusicCheck()
     {
-        // Missing "music" is treated as on for the icons, but the volume checks below read it with
-        // default 0.
+        // Missing "music" is treated as on, for the icons and the volume alike.
         if (PlayerPrefs.GetInt("music", 1) == 1)
         {
             Sound[0].SetActive(true);
@@ -249,11 +248,11 @@ public class MainMenuManager : MonoBehaviour
             Sound[1].SetActive(true);
             Sound[0].SetActive(false);
         }
-        if (PlayerPrefs.GetInt("music") == 0)
+        if (PlayerPrefs.GetInt("music", 1) == 0)
         {
             AudioListener.volume = 0;
         }
-        if (PlayerPrefs.GetInt("music") == 1)
+        if (PlayerPrefs.GetInt("music", 1) == 1)
         {
             AudioListener.volume = 1;
         }

@@ -40,10 +40,10 @@ public class lerp_cam : MonoBehaviour
             // t reaches 2 after about 2 × transitionDuration seconds, for example 7s at the
             // default 3.5.
             t += Time.deltaTime * (Time.timeScale / transitionDuration);
-            // The blend factor is t times deltaTime, so it stays small, and the camera ends near
-            // initialPos rather than at target[i].
-            lerpCam.transform.position = Vector3.Lerp(initialPos.position, target[i].position, t * Time.deltaTime);
-            lerpCam.transform.rotation = Quaternion.Lerp(initialPos.rotation, target[i].rotation, t * Time.deltaTime);
+            // Lerp clamps t at 1, so the camera reaches target[i] after transitionDuration and
+            // holds there until the loop ends.
+            lerpCam.transform.position = Vector3.Lerp(initialPos.position, target[i].position, t);
+            lerpCam.transform.rotation = Quaternion.Lerp(initialPos.rotation, target[i].rotation, t);
             yield return 0;
         }
         isLerp = false;
