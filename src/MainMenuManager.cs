@@ -194,11 +194,13 @@ public class MainMenuManager : MonoBehaviour
                 }
                 else
                 {
-                    // Runs for every panel other than index 2, so these banner calls repeat once
-                    // per hidden panel.
+                    // Only panels before the exit panel touch the banners, so none undoes its choice.
                     Panels[i].SetActive(false);
-                    AdsManager.Instance.showBanner();
-                    AdsManager.Instance.hideBannerB();
+                    if (i < 2)
+                    {
+                        AdsManager.Instance.showBanner();
+                        AdsManager.Instance.hideBannerB();
+                    }
                 }
             }
         }

@@ -2,8 +2,8 @@ using System;
 using UnityEngine;
 
 /// <summary>
-/// Spawns totalCars traffic cars at random waypoints that have exactly one outgoing target and no
-/// car yet.
+/// Spawns up to totalCars traffic cars at random waypoints that have exactly one outgoing target
+/// and no car yet.
 /// </summary>
 public class TrafficManager : MonoBehaviour {
 	public WaypointScript[] waypoints;
@@ -12,9 +12,8 @@ public class TrafficManager : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 		waypoints = GetComponentsInChildren<WaypointScript>();
-		// Loops until every car is placed; if fewer free single-target waypoints exist than
-		// totalCars, this never ends.
-		while (totalCars > 0) {
+		// Loops until every car is placed or no free single-target waypoint is left.
+		while (totalCars > 0 && Array.Exists(waypoints, w => w.targetWaypoints.Length == 1 && !w.car)) {
 			WaypointScript randomWaypoint = waypoints[UnityEngine.Random.Range(0,waypoints.Length)];
 			if (totalCars > 0 && randomWaypoint.targetWaypoints.Length == 1 && !randomWaypoint.car) {
 				randomWaypoint.car = true;

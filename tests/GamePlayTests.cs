@@ -1,4 +1,5 @@
 using System.Linq;
+using System.Threading.Tasks;
 using UnityEngine;
 using Xunit;
 
@@ -201,6 +202,12 @@ public class GamePlayTests : HostTest
         Run("wait 4.5");
         Assert.Equal(next, cars.Select(c => c.currentWaypoint));
         Assert.All(cars, c => Assert.Equal(1, c.transform.position.y));
+
+        // The default 20 cars on the two waypoints left: two are placed and the frame ends.
+        TrafficManager more = Obj("TrafficManager").AddComponent<TrafficManager>();
+        more.cars = Obj("TrafficManager").GetComponent<TrafficManager>().cars;
+        Assert.True(Task.Run(() => Run("wait 0.1")).Wait(5000));
+        Assert.Equal(4, Engine.roots.Count(r => r.GetComponent<FakeCar>()));
     }
 
     [Fact]
