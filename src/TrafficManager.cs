@@ -18,7 +18,7 @@ public class TrafficManager : MonoBehaviour {
 			if (totalCars > 0 && randomWaypoint.targetWaypoints.Length == 1 && !randomWaypoint.car) {
 				randomWaypoint.car = true;
 				GameObject car = Instantiate(cars[UnityEngine.Random.Range(0,cars.Length)],randomWaypoint.transform.position +
-					new Vector3(0,1f,0),Quaternion.identity) as GameObject;
+					new Vector3(0,1f,0),Quaternion.identity);
 				car.GetComponent<FakeCar>().currentWaypoint = randomWaypoint.targetWaypoints[0];
 				car.transform.LookAt(randomWaypoint.targetWaypoints[0].position);
 				totalCars--;

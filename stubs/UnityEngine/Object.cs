@@ -16,14 +16,14 @@ namespace UnityEngine
         public static implicit operator bool(Object o) => (object)o != null;
 
         /// <summary>Copies a GameObject with its children and components into the scene.</summary>
-        public static Object Instantiate(Object original, Vector3 position, Quaternion rotation)
+        public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object
         {
-            GameObject copy = ((GameObject)original).Copy(null);
+            GameObject copy = (original as GameObject).Copy(null);
             copy.name += "(Clone)";
             copy.transform.position = position;
             copy.transform.rotation = rotation;
             Engine.Wake(copy);
-            return copy;
+            return copy as T;
         }
     }
 
