@@ -239,8 +239,8 @@ public static class Program
         WaypointScript[] waypoints = Enumerable.Range(0, 4)
             .Select(i => New("Waypoint" + (i + 1), traffic.gameObject).At(i == 1 || i == 2 ? 140 : 100, 0, i < 2 ? 0 : 40).AddComponent<WaypointScript>())
             .ToArray();
-        for (int i = 0; i < 4; i++)
-            waypoints[i].targetWaypoints = new[] { waypoints[(i + 1) % 4].transform };
+        for (int i = 0; i < waypoints.Length; i++)
+            waypoints[i].targetWaypoints = new[] { waypoints[(i + 1) % waypoints.Length].transform };
         GameObject car = New("Car");
         car.AddComponent<FakeCar>();
         Engine.roots.Remove(car.transform);
